@@ -9,9 +9,6 @@ public class CountFog2 : MonoBehaviour {
     public UnityEngine.UI.Image image2;
     public Sprite[] number;
     public Sprite[] number2;
-    /// <summary>
-    /// countten2 is never reset here, so it keeps its value across scene loads.
-    /// </summary>
     public static int countten2;
     public static int count2 = 0;
     public GameObject tennumber;
@@ -21,7 +18,7 @@ public class CountFog2 : MonoBehaviour {
     {
         score2 = 0;
         count2 = 0;
-
+        countten2 = 0;
     }
 
     // Update is called once per frame

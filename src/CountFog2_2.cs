@@ -19,10 +19,9 @@ public class CountFog2_2 : MonoBehaviour {			//計分板
 	public static int score2_2;						//計分板以此為准做改變
 
 	void Start () {
-		// countten2_2 is not reset here, so a tens digit from an earlier play stays in place until
-		// a reset elsewhere.
 		score2_2 = 0;								//分數歸零
 		count2_2 = 0;								//個位數歸零
+		countten2_2 = 0;							//十位數歸零
 	}
 	void Update () {
 		// Throws if count2_2 reaches the length of number, for example 10 with a ten-sprite array;

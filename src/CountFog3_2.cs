@@ -16,12 +16,10 @@ public class CountFog3_2 : MonoBehaviour {
 	public GameObject tennumber;
 	public static int score3_2;
 
-	/// <summary>
-	/// countten3_2 is not reset here, so a tens value from an earlier play stays in place.
-	/// </summary>
 	void Start () {
 		score3_2 = 0;
 		count3_2 = 0;
+		countten3_2 = 0;
 	}
 	void Update () {
 		// The digit index must stay below the length of number; Fog3_2 wraps the ones digit past

@@ -228,15 +228,15 @@ public class Trigger3_2 : MonoBehaviour
         BGAni.SetTrigger("Bg");
         StartCoroutine("passani");
 
-        // Three stars need CountFog2_2.score2_2 to be exactly 10; a value above 10 falls through
+        // Three stars need CountFog3_2.score3_2 to be exactly 10; a value above 10 falls through
         // to the two-star test.
-        if (CountFog2_2.score2_2 == 10)
+        if (CountFog3_2.score3_2 == 10)
         {
             star1.SetActive(true);
             star2.SetActive(true);
             star3.SetActive(true);
         }
-        else if (CountFog2.score2 >= 4)
+        else if (CountFog3_2.score3_2 >= 4)
         {
             star1.SetActive(true);
             star2.SetActive(true);
