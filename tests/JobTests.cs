@@ -167,8 +167,9 @@ public class JobTests : GameTest
         Assert.True(Hero.changebtnimage.activeSelf);
         Assert.Equal((false, true), (Gear(Hero.gearobj).enabled, Gear(Hero.gearfake).enabled));
         Hero.groundCheck.position = new Vector3(0, 5, 0);
+        Engine.Frame();
         Input.SetKey(KeyCode.X, true);
-        Engine.Run(2);
+        Engine.Frame();
         Assert.Equal(8f, Hero.GetComponent<Rigidbody2D>().velocity.y);
         Input.SetKey(KeyCode.X, false);
 
@@ -554,7 +555,7 @@ public class JobTests : GameTest
         platform.transform.position = new Vector3(5, 0, 0);
         Assert.Equal((6f, 1f), (rider.transform.position.x, rider.transform.position.y));
         platform.gameObject.SendMessage("OnCollisionExit2D", new Collision2D(rider));
-        Assert.Equal(world.transform, rider.transform.parent);
+        Assert.Same(world.transform, rider.transform.parent);
         Assert.Equal(6f, rider.transform.position.x);
     }
 
