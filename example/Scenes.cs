@@ -62,8 +62,9 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The hero on the ground (a wide circle whose top is half a unit below him): Player with its Girl and Light, a ground check half a unit below, a gear
-    /// under gearobj and one under gearfake, and the touch buttons (movebtn).
+    /// The hero on the Floor (a wide circle whose top is half a unit below him): Player with its Girl
+    /// and Light, ground checks at his feet, a gear under gearobj and one under gearfake, and the
+    /// touch buttons (movebtn).
     /// </summary>
     public static Player Hero(float x = 0)
     {
