@@ -154,7 +154,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float time => (float)Engine.clock;
     }
 
     public enum KeyCode { X, LeftArrow, RightArrow }

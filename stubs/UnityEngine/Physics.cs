@@ -14,10 +14,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1;
 
-        /// <summary>Changes the velocity by the force times the 0.02 s step over the mass.</summary>
-        public void AddForce(Vector2 force) => velocity += force * 0.02f / mass;
+        /// <summary>Changes the velocity by the force times the 0.02 s step, for a mass of 1.</summary>
+        public void AddForce(Vector2 force) => velocity += force * 0.02f;
     }
 
     public enum RigidbodyConstraints2D { None }
