@@ -114,9 +114,9 @@ public class Trigger3_2 : MonoBehaviour
             animcontroller.SetInteger("anim", 6);
         }
 
-        // Any tag other than "box" resets the animation to 0, which runs after the pushgear and
-        // Withered branches and overrides the values they just set in this same call.
-        if (col.gameObject.tag != "box")
+        // Any other tag but "box" resets the animation to 0; pushgear and Withered reset it
+        // themselves one second later.
+        if (col.gameObject.tag != "box" && col.gameObject.tag != "pushgear" && col.gameObject.tag != "Withered")
         {
             animcontroller.SetInteger("anim", 0);
         }
@@ -193,8 +193,8 @@ public class Trigger3_2 : MonoBehaviour
         player.transform.position = start.position;
         // Restarting clears the fog counters, so the star rating after a respawn counts only what
         // is collected afterwards.
-        CountFog2.count2 = 0;
-        CountFog2.score2 = 0;
+        CountFog3_2.count3_2 = 0;
+        CountFog3_2.score3_2 = 0;
         player.enabled = true;
     }
 

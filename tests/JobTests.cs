@@ -458,8 +458,14 @@ public class JobTests : GameTest
         Assert.True(Anim(Touch(t, "gear17_collider")).GetBool("Push") && Anim(t.gear18).GetBool("Trigger18"));
         Touch(t, "crate", "box");
         Assert.Equal(6, Girl);
+        Touch(t, "gear", "pushgear");
+        Assert.Equal(8, Girl);
         Assert.False(Touch(t, "flower", "Withered").activeSelf);
-        Assert.Equal(1, Anim(t.light).GetInteger("LightSave"));
+        Assert.Equal((1, 5), (Anim(t.light).GetInteger("LightSave"), Girl));
+        CountFog3_2.score3_2 = 5;
+        t.StartCoroutine("respawndelay");
+        Engine.Run(251);
+        Assert.Equal((0, true), (CountFog3_2.score3_2, Hero.enabled));
 
         CountFog3_2.score3_2 = 10;
         CountFog2_2.score2_2 = 8;
