@@ -9,15 +9,15 @@ public class BgCamera : MonoBehaviour {
 	//初始化
 	void Start()
 	{
-		offset = transform.position - player.transform.position;
+		offset = transform.position - player.transform.position * 0.1f;
 	}
 
 	//視角移動
 	void LateUpdate()
 	{
-		// Scales the whole followed position by 0.1, so this layer moves a tenth as far as the
-		// hero; a hero at x 50 with zero offset puts the camera at x 5.
-		transform.position = ((player.transform.position+offset)*0.1f);
+		// Scales the hero's position by 0.1, so this layer moves a tenth as far as the hero; it
+		// starts where it was placed.
+		transform.position = player.transform.position * 0.1f + offset;
 	}
 	void FixedUpdate()
 	{

@@ -25,15 +25,13 @@ public class BlackFog : MonoBehaviour {//當箱子碰到此物件箱子會停止
 
 	void OnTriggerExit2D(Collider2D col){			//離開此範圍後
 		if (col.gameObject.tag == "box") {
-			StartCoroutine ("startsmoke");
-			// ani holds the most recently exited box, so if two boxes exit within three seconds
-			// only the last one resumes rolling, twice.
 			ani = col.gameObject.GetComponent <Animator> ();
+			StartCoroutine ("startsmoke", ani);
 		}
 	}
 
-	IEnumerator startsmoke(){						//箱子繼續滾動
+	IEnumerator startsmoke(Animator box){			//箱子繼續滾動
 		yield return new WaitForSeconds (3);		//等三秒後箱子繼續滾動
-		ani.SetBool ("stop", false);
+		box.SetBool ("stop", false);
 	}
 }

@@ -7,15 +7,15 @@ public class InfrontCamera : MonoBehaviour {
     //初始化
     void Start()
     {
-        offset = transform.position - player.transform.position;
+        offset = transform.position - player.transform.position * 1.1f;
     }
 
     //視角移動
     void LateUpdate()
     {
-        // Scaling by 1.1 makes this layer move faster than the hero; a hero at x 50 with zero
-        // offset puts it at x 55, so it reads as foreground.
-        transform.position = ((player.transform.position + offset) * 1.1f);
+        // The hero's position is scaled by 1.1, so this layer moves faster than the hero and reads
+        // as foreground; it starts where it was placed.
+        transform.position = player.transform.position * 1.1f + offset;
     }
     void FixedUpdate()
     {

@@ -42,8 +42,8 @@ public class Teaching : MonoBehaviour {
     //教學2
     public void teach02()
     {
-        // This is an assignment, so the test always passes and the step can repeat.
-        if (t02 = true)
+        // t02 lets the second step run once, after the first.
+        if (t02)
         {
             tea02.SetActive(false);
             tea03.SetActive(true);

@@ -232,8 +232,8 @@ public class JobTests : GameTest
         Engine.Frame();
         hero.transform.position = new Vector3(51, 1, 0);
         Engine.Frame();
-        Assert.Equal(new[] { 52f, 5.3f, 10.8f, 60.5f }, cameras.Select(c => (float)Math.Round(c.transform.position.x, 3)));
-        Assert.Equal(new[] { 3f, 0.3f, 0.6f, 3.3f }, cameras.Select(c => (float)Math.Round(c.transform.position.y, 3)));
+        Assert.Equal(new[] { 52f, 8f, 14f, 60f }, cameras.Select(c => (float)Math.Round(c.transform.position.x, 3)));
+        Assert.Equal(new[] { 3f, 3f, 3f, 3f }, cameras.Select(c => (float)Math.Round(c.transform.position.y, 3)));
     }
 
     [Fact]

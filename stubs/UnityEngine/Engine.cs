@@ -103,9 +103,9 @@ namespace UnityEngine
             return method.Invoke(script, BindingFlags.DoNotWrapExceptions, null, arguments, null);
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, string name)
+        internal static void StartCoroutine(MonoBehaviour owner, string name, object value)
         {
-            var routine = new Routine { owner = owner, body = (IEnumerator)Call(owner, name), born = frame };
+            var routine = new Routine { owner = owner, body = (IEnumerator)Call(owner, name, value), born = frame };
             if (routine.Advance()) routines.Add(routine);
         }
 

@@ -92,7 +92,7 @@ namespace UnityEngine
         internal bool started;
 
         /// <summary>Runs the named coroutine method of this script up to its first yield.</summary>
-        public void StartCoroutine(string methodName) => Engine.StartCoroutine(this, methodName);
+        public void StartCoroutine(string methodName, object value = null) => Engine.StartCoroutine(this, methodName, value);
 
         public static void print(object message) => Debug.Log(message);
     }
