@@ -60,8 +60,6 @@ public class Player : MonoBehaviour
         // Restores normal time on entry, since a scene loaded from the pause menu would otherwise
         // inherit timeScale 0.
         Time.timeScale = 1;
-        Collider2D[] c = GetComponentsInChildren<Collider2D>();
-        Collider2D[] i = GetComponentsInChildren<Collider2D>();
         render = player.gameObject.GetComponent<SpriteRenderer>();
         animcontroller = girl.GetComponent<Animator>();
         UnityEngine.Debug.Log(animcontroller);
@@ -93,12 +91,12 @@ public class Player : MonoBehaviour
            
             // The light form is checked from its own foot point, so ground state follows whichever
             // form is active.
-            onGround = (bool)Physics2D.OverlapCircle(lightgroundCheck.position, groundCheckRadius, whatIsGround); //OverlapCircle(endpoint, radius, layer)
+            onGround = Physics2D.OverlapCircle(lightgroundCheck.position, groundCheckRadius, whatIsGround); //OverlapCircle(endpoint, radius, layer)
         }
 
         if (!changebutton)
         {
-            onGround = (bool)Physics2D.OverlapCircle(groundCheck.position, groundCheckRadius, whatIsGround); //OverlapCircle(endpoint, radius, layer)
+            onGround = Physics2D.OverlapCircle(groundCheck.position, groundCheckRadius, whatIsGround); //OverlapCircle(endpoint, radius, layer)
         }
         print(onGround + "_onGround");
 
