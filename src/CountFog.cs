@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 /// Holds the flower count for the level in statics so other scripts can add to them.
 /// </summary>
 public class CountFog : MonoBehaviour {
-    public UnityEngine.UI.Image image;
+    public Image image;
     public Sprite[] number;
     /// <summary>
     /// Static fields outlive a scene load, so Start resets both to zero.

@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 /// Two-digit flower display: count2 picks the ones sprite and countten2 the tens sprite.
 /// </summary>
 public class CountFog2 : MonoBehaviour {
-    public UnityEngine.UI.Image image;
-    public UnityEngine.UI.Image image2;
+    public Image image;
+    public Image image2;
     public Sprite[] number;
     public Sprite[] number2;
     public static int countten2;

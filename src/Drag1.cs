@@ -19,8 +19,8 @@ public class Drag1 : MonoBehaviour {
 
     //教學
     public GameObject tea01gear01;
-    public UnityEngine.UI.Image tea04;
-    public UnityEngine.UI.Image tea05;
+    public Image tea04;
+    public Image tea05;
     Renderer tea05_2;
     public GameObject tea05obj;
     public GameObject tea05_2obj;

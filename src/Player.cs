@@ -54,7 +54,7 @@ public class Player : MonoBehaviour
     private Animator GrassAni;
 
 
-    UnityEngine.Quaternion quate = UnityEngine.Quaternion.identity;
+    Quaternion quate = Quaternion.identity;
     void Start()
     {
         // Restores normal time on entry, since a scene loaded from the pause menu would otherwise

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using UnityEngine.SceneManagement;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Handles the hero's collisions in the level: tutorials, gear chains, death, and the goal with its
@@ -26,7 +25,7 @@ public class Trigger : MonoBehaviour {
     public GameObject Light1;
     public GameObject Light2;
     public GameObject Light3;
-    public UnityEngine.UI.Image scoremunber;
+    public Image scoremunber;
     Animator BGAni;
     Animator WordAni;
     Animator ComplAni;
@@ -66,8 +65,8 @@ public class Trigger : MonoBehaviour {
     // 教學tut4
     public static bool t04 = true;
 
-    UnityEngine.Animator animcontroller; //動畫控制
-    UnityEngine.Animator lightAni; //動畫控制
+    Animator animcontroller; //動畫控制
+    Animator lightAni; //動畫控制
 
     //教學
     public GameObject teabtn1; //換按鈕
@@ -76,15 +75,15 @@ public class Trigger : MonoBehaviour {
     public GameObject teabtn8; //換按鈕
     public GameObject teabtn9; //換按鈕
 
-    public UnityEngine.UI.Image tea01;
-    public UnityEngine.UI.Image tea02;
-    public UnityEngine.UI.Image tea03;
-    public UnityEngine.UI.Image tea04;
-    public UnityEngine.UI.Image tea05;
-    public UnityEngine.UI.Image tea06;
-    public UnityEngine.UI.Image tea07;
-    public UnityEngine.UI.Image tea08;
-    public UnityEngine.UI.Image tea09;
+    public Image tea01;
+    public Image tea02;
+    public Image tea03;
+    public Image tea04;
+    public Image tea05;
+    public Image tea06;
+    public Image tea07;
+    public Image tea08;
+    public Image tea09;
     public GameObject tea02obj;
     public GameObject tea03obj;
     public GameObject tea04obj;
