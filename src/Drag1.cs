@@ -21,7 +21,7 @@ public class Drag1 : MonoBehaviour {
     public GameObject tea01gear01;
     public Image tea04;
     public Image tea05;
-    Renderer tea05_2;
+    Renderer tea05_2ren;
     public GameObject tea05obj;
     public GameObject tea05_2obj;
     bool t05 = false;
@@ -103,7 +103,7 @@ public class Drag1 : MonoBehaviour {
                Debug.Log("tea05_2");
                 // The renderer is fetched here because tea05_2fun disables it after its one-second
                 // wait.
-                this.tea05_2 = tea05_2obj.GetComponent<Renderer>();
+                tea05_2ren = tea05_2obj.GetComponent<Renderer>();
                 t05 = false;
                 // OnMouseDrag runs every frame of a drag, so each frame starts another copy of
                 // this coroutine.
@@ -146,7 +146,7 @@ public class Drag1 : MonoBehaviour {
     IEnumerator tea05_2fun()
     {
         yield return new WaitForSeconds(1f);
-        tea05_2.enabled = false;
+        tea05_2ren.enabled = false;
         tea05.enabled = false;
         Trigger.t06 = true; //開啟tut6
         tea06obj.SetActive(true);

@@ -357,16 +357,16 @@ public class Player : MonoBehaviour
         {
 
             changebtnimage.SetActive(true);
-            foreach (Transform gear01 in gearobj.transform)
+            foreach (Transform gear in gearobj.transform)
             {
 
-                gear01.GetComponent<Collider2D>().enabled = false;
+                gear.GetComponent<Collider2D>().enabled = false;
             }
 
-            foreach (Transform gear01 in gearfake.transform)
+            foreach (Transform gear in gearfake.transform)
             {
 
-                gear01.GetComponent<Collider2D>().enabled = true;
+                gear.GetComponent<Collider2D>().enabled = true;
             }
 
         }
@@ -374,15 +374,15 @@ public class Player : MonoBehaviour
         {
 
             changebtnimage.SetActive(false);
-            foreach (Transform gear01 in gearobj.transform)
+            foreach (Transform gear in gearobj.transform)
             {
 
-                gear01.GetComponent<Collider2D>().enabled = true;
+                gear.GetComponent<Collider2D>().enabled = true;
             }
-            foreach (Transform gear01 in gearfake.transform)
+            foreach (Transform gear in gearfake.transform)
             {
 
-                gear01.GetComponent<Collider2D>().enabled = false;
+                gear.GetComponent<Collider2D>().enabled = false;
             }
         }
     }
