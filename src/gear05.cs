@@ -17,7 +17,7 @@ public class gear05 : MonoBehaviour {
         // as long as it stays inside ground22.
         if (right)
         {
-            transform.rotation = Quaternion.Euler(0, 0, 0);
+            transform.rotation = Quaternion.identity;
         }
 	
 	}
