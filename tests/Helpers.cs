@@ -91,7 +91,8 @@ public abstract class GameTest
         Assert.Equal(("Loading", scene), (Scene, Loading.loadName));
     }
 
-    protected static int Stars(params GameObject[] stars) => stars.Count(s => s.activeSelf);
+    /// <summary>How many of the objects are shown, such as the stars of a pass panel.</summary>
+    protected static int Shown(params GameObject[] objects) => objects.Count(o => o.activeSelf);
 
     /// <summary>A Level02-style flower board for the suffix ("2", "2_2", "3_2"), in a freshly opened level.</summary>
     protected static dynamic Board(string suffix, string level)

@@ -5,11 +5,14 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>One test for each job in JOBS.md, numbered as there.</summary>
+/// <summary>
+/// One test for each job the game offers: the title, the loading screen, the cutscenes, the level
+/// menu, the hero, each level and the parts they are built of.
+/// </summary>
 public class JobTests : GameTest
 {
     [Fact]
-    public void Job01_TitleStartPlaysTheIntroThenOpensTheLevelMenu()
+    public void TitleStartPlaysTheIntroThenOpensTheLevelMenu()
     {
         Open("Title");
         Object.FindObjectOfType<open>().startbtn();
@@ -23,7 +26,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job02_LoadingShowsProgressThenActivatesTheScene()
+    public void LoadingShowsProgressThenActivatesTheScene()
     {
         Loading.loadName = "Start";
         Engine.Reset("Loading");
@@ -40,7 +43,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job03_CutscenesPlayTheirMovieAndLoadTheirLevel()
+    public void CutscenesPlayTheirMovieAndLoadTheirLevel()
     {
         foreach (var (number, movie, level) in new[] { (1, "Level01_1", "Level01"), (2, "Level02_1", "Level02"),
             (3, "Level03_1", "Level03_2"), (4, "Level04_1", "Level04_1"), (5, "StartAnimation", "Start") })
@@ -60,7 +63,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job04_LevelMenuPagesPanelsSettingsAndLevelChoices()
+    public void LevelMenuPagesPanelsSettingsAndLevelChoices()
     {
         Open("Start");
         var m = Object.FindObjectOfType<StartBtn>();
@@ -107,7 +110,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job05_HeroWalksAndJumpsByKeysAndTouchButtons()
+    public void HeroWalksAndJumpsByKeysAndTouchButtons()
     {
         Level<Trigger4_1>("Level04_1");
         var body = Hero.GetComponent<Rigidbody2D>();
@@ -157,7 +160,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job06_GirlAndLightSwapFormsAndGearColliders()
+    public void GirlAndLightSwapFormsAndGearColliders()
     {
         Level<Trigger4_1>("Level04_1");
         Collider2D Gear(GameObject parent) => parent.transform.Cast<Transform>().Single().GetComponent<Collider2D>();
@@ -181,7 +184,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job07_PauseFreezesPlayAndLevelButtonsReload()
+    public void PauseFreezesPlayAndLevelButtonsReload()
     {
         Level<Trigger4_1>("Level04_1");
         var hero = Hero;
@@ -206,7 +209,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job08_PushingAGearPlaysThePushForOneSecond()
+    public void PushingAGearPlaysThePushForOneSecond()
     {
         Level<Trigger4_1>("Level04_1");
         var gear = Touch(Hero, "gear", "pushgear");
@@ -218,7 +221,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job09_CamerasFollowTheHeroAtTheirRates()
+    public void CamerasFollowTheHeroAtTheirRates()
     {
         Engine.Reset("Level01");
         var hero = Scenes.Obj("Player", 1, 1);
@@ -237,7 +240,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job10_FlowersCountOnceOnTheLevel01Board()
+    public void FlowersCountOnceOnTheLevel01Board()
     {
         Open("Level01");
         var board = Object.FindObjectOfType<CountFog>();
@@ -261,7 +264,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job11_FirefliesCarryIntoTheTensAndEachLevelStartsAtZero()
+    public void FirefliesCarryIntoTheTensAndEachLevelStartsAtZero()
     {
         foreach (var (suffix, level, next) in new[] { ("2", "Level02", "Level02_2"), ("2_2", "Level02_2", "Level03_2"), ("3_2", "Level03_2", "Start") })
         {
@@ -294,7 +297,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job12_Level01GearsWitheredPassAndDeath()
+    public void Level01GearsWitheredPassAndDeath()
     {
         Open("Level01");
         var t = Hero.GetComponent<Trigger>();
@@ -311,7 +314,7 @@ public class JobTests : GameTest
         CountFog.score = 9;
         Hero.GetComponent<Rigidbody2D>().velocity = new Vector2(5, 0);
         Touch(t, "pass");
-        Assert.Equal((3, true, false, false), (Stars(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.gameObject.activeSelf, Hero.enabled));
+        Assert.Equal((3, true, false, false), (Shown(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.gameObject.activeSelf, Hero.enabled));
         Assert.Equal((default(Vector2), true), (Hero.GetComponent<Rigidbody2D>().velocity, t.scoremunber.enabled));
         Assert.True(Anim(t.PassComplete).GetBool("complete") && Anim(t.PassWord).GetBool("word") && !Anim(t.Dark1).GetBool("Dark"));
         Engine.Run(100);
@@ -325,7 +328,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job13_TutorialStepsOpenAndCloseTheirPanels()
+    public void TutorialStepsOpenAndCloseTheirPanels()
     {
         Trigger.t04 = true;
         Trigger.t06 = Trigger.t08 = Trigger.t10 = false;
@@ -350,7 +353,7 @@ public class JobTests : GameTest
         Assert.Equal(1f, Time.timeScale);
         Time.timeScale = 0;
         t.tea9();
-        Assert.Equal((1f, 0), (Time.timeScale, Stars(t.teabtn1, t.teabtn7, t.teabtn8, t.teabtn9)));
+        Assert.Equal((1f, 0), (Time.timeScale, Shown(t.teabtn1, t.teabtn7, t.teabtn8, t.teabtn9)));
 
         Assert.False(Touch(t, "Tea04_Trigger").GetComponent<Collider2D>().enabled);
         Assert.True(t.tea04obj.activeSelf);
@@ -397,7 +400,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job14_Level02GearsWitheredPassAndDeath()
+    public void Level02GearsWitheredPassAndDeath()
     {
         var t = Level<Trigger2>("Level02");
         Assert.True(Anim(Touch(t, "gear03")).GetBool("Push") && Anim(t.gear02).GetBool("Trigger02") && Anim(t.gear02_2).GetBool("Trigger02"));
@@ -410,13 +413,13 @@ public class JobTests : GameTest
         Assert.Equal((5, 1), (Girl, Anim(t.light).GetInteger("LightSave")));
         CountFog2.score2 = 10;
         Touch(t, "pass");
-        Assert.Equal((3, true, true, true), (Stars(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled, t.scoremunber2.enabled));
+        Assert.Equal((3, true, true, true), (Shown(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled, t.scoremunber2.enabled));
         DiesAndReloads(t, "Level02", 1);
         Loads("Level02", t.renew);
     }
 
     [Fact]
-    public void Job15_Level02_2GearsPassAndDeath()
+    public void Level02_2GearsPassAndDeath()
     {
         var t = Level<Trigger2_2>("Level02_2");
         Touch(t, "gear03");
@@ -433,7 +436,7 @@ public class JobTests : GameTest
         Assert.False(Touch(t, "flower", "Withered").activeSelf);
         CountFog2_2.score2_2 = 8;
         Touch(t, "pass");
-        Assert.Equal((3, true, true), (Stars(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled));
+        Assert.Equal((3, true, true), (Shown(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled));
         CountFog2_2.count2_2 = 8;
         DiesAndReloads(t, "Level02_2", 3);
         Assert.Equal((0, 0), (CountFog2_2.count2_2, CountFog2_2.score2_2));
@@ -442,7 +445,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job16_Level03_2SpringsGearsBoxPassAndDeath()
+    public void Level03_2SpringsGearsBoxPassAndDeath()
     {
         var t = Level<Trigger3_2>("Level03_2");
         t.spring = 100;
@@ -471,14 +474,14 @@ public class JobTests : GameTest
         CountFog2_2.score2_2 = 8;
         CountFog2.score2 = 0;
         Touch(t, "pass");
-        Assert.Equal((3, true, true, true), (Stars(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled, t.scoremunber2.enabled));
+        Assert.Equal((3, true, true, true), (Shown(t.star1, t.star2, t.star3), t.passpanel.activeSelf, t.scoremunber.enabled, t.scoremunber2.enabled));
         DiesAndReloads(t, "Level03_2", 3);
         Loads("Level03_2", t.renew);
         Loads("Level04_1", t.next);
     }
 
     [Fact]
-    public void Job17_Level04_1GearsBoxDeathAndTheEnd()
+    public void Level04_1GearsBoxDeathAndTheEnd()
     {
         var t = Level<Trigger4_1>("Level04_1");
         Touch(t, "MovieTrigger");
@@ -507,7 +510,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job18_DraggingAGearShowsItsMirroredClone()
+    public void DraggingAGearShowsItsMirroredClone()
     {
         foreach (var start in new Func<MonoBehaviour>[] { () => GearDrag<Drag>("gear02"), () => GearDrag<Drag1>("gear02") })
         {
@@ -547,7 +550,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job19_MovingPlatformCarriesThePlayerAndLetsHimGo()
+    public void MovingPlatformCarriesThePlayerAndLetsHimGo()
     {
         Engine.Reset("Level04_1");
         var platform = Scenes.Obj("Platform").AddComponent<MovingPlatform>();
@@ -566,7 +569,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job20_BoxesStopInTheBlackFogUntilThreeSecondsAfterLeaving()
+    public void BoxesStopInTheBlackFogUntilThreeSecondsAfterLeaving()
     {
         Engine.Reset("Level03_2");
         var fog = Scenes.Obj("BlackFog").AddComponent<BlackFog>();
@@ -581,7 +584,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job21_Gear05StaysUprightInGround22AndGear14BlowsTheFog()
+    public void Gear05StaysUprightInGround22AndGear14BlowsTheFog()
     {
         Engine.Reset("Level04_1");
         var gear = Scenes.Obj("gear05").AddComponent<gear05>();
@@ -604,7 +607,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job22_InvisibleTurnsOffOutOfSightAndOnInSight()
+    public void InvisibleTurnsOffOutOfSightAndOnInSight()
     {
         Engine.Reset("Level01");
         var script = Scenes.Obj("Tree").AddComponent<Invisible>();

@@ -21,7 +21,7 @@ public class RuleTests : GameTest
             dynamic t = Level<T>(level);
             setScore(score);
             Touch((Component)t, "pass");
-            Assert.Equal((level, score, stars), (level, score, Stars(t.star1, t.star2, t.star3)));
+            Assert.Equal((level, score, stars), (level, score, Shown(t.star1, t.star2, t.star3)));
         }
     }
 
