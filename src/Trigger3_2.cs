@@ -114,8 +114,8 @@ public class Trigger3_2 : MonoBehaviour
             animcontroller.SetInteger("anim", 6);
         }
 
-        // Any other tag but "box" resets the animation to 0; pushgear and Withered reset it
-        // themselves one second later.
+        // Any tag but "box", "pushgear" and "Withered" resets the animation to 0; pushgear and
+        // Withered reset it themselves one second later.
         if (col.gameObject.tag != "box" && col.gameObject.tag != "pushgear" && col.gameObject.tag != "Withered")
         {
             animcontroller.SetInteger("anim", 0);
